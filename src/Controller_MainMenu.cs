@@ -79,7 +79,7 @@ public class Controller_MainMenu : MonoBehaviour {
 		
 		// Push only adds speed in [0.01, 0.024) and ease only removes it in (0.011, 0.025], each
 		// by 0.0015.
-		speed = 0.007f;
+		speed = 0.014f;
 		progress = 0.4f;
 		isPush = false;
 		isEasy = false;
@@ -170,10 +170,11 @@ public class Controller_MainMenu : MonoBehaviour {
 			}
 		
         // The order matters: the path position advances, then the path and floor are sampled, then
-        // the character is placed.
+        // the character is placed and the camera follows it.
         DetectKeys();
         FindFloorAndRotation();
         MoveCharacter(); 
+        MoveCamera();
         
 		}
 		

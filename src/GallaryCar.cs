@@ -61,7 +61,7 @@ public class GallaryCar : MonoBehaviour
 	{
 		if (Application.platform == RuntimePlatform.Android) {
 			if (Input.GetKeyUp (KeyCode.Escape)) {
-				Application.LoadLevel ("MenuScene");
+				Application.LoadLevel ("MainMenu_3D_Scene");
 			}
 		}
 		

@@ -306,6 +306,21 @@ public class Horse_Run : MonoBehaviour {
                 }
 			
                 
+                // The static flag stays set after a collision; collideANim makes the game-over
+                // switch happen once. It comes before the animation switch below, which stops
+                // running once IsGameOver is set, so the idle clip starts in this frame.
+                if (IsGameOverTrigger.isHurdelCollide)                  //Check Collision With Hurdel Trigger
+                {
+                    if (!collideANim)                               
+					{
+						collideANim = true;                             //Handle Hurdel Collision Once
+						newHorseAnimation = true;                       //Switch Horse To Idle Animation For GameOver
+						// Index 0 is the clip used for game over.
+						currentHorseAnimationID = 0;
+						IsGameOver = true;
+					}
+                }
+
                 if (newHorseAnimation)                                              //Horse Animation Is Allowed
                 {
                     currentHorseAnimationName = horseAnimations[currentHorseAnimationID];       //Set New Animation Id
@@ -420,22 +435,8 @@ public class Horse_Run : MonoBehaviour {
 				if (Application.platform == RuntimePlatform.Android)                       //Android Back Button
 				{
 					if(Input.GetKey(KeyCode.Escape))                                        //Load Main Menu
-						Application.LoadLevel("MainMenuScene");
+						Application.LoadLevel("MainMenu_3D_Scene");
 				}
-
-                // The static flag stays set after a collision; collideANim makes the game-over
-                // switch happen once.
-                if (IsGameOverTrigger.isHurdelCollide)                  //Check Collision With Hurdel Trigger
-                {
-                    if (!collideANim)                               
-					{
-						collideANim = true;                             //Handle Hurdel Collision Once
-						newHorseAnimation = true;                       //Switch Horse To Idle Animation For GameOver
-						// Index 0 is the clip used for game over.
-						currentHorseAnimationID = 0;
-						IsGameOver = true;
-					}
-                }
 
                 if (IsLevelCompleteTrigger.isLevelCompleteCollide)       //Check Collision With Level Complete Trigger
                 {

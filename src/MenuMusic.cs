@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Menu music toggle; the choice is saved in the "music" key so it survives restarts.
+/// Menu music toggle; the choice is saved in the "IsMusicBtn" key, which the race reads, so it survives restarts.
 /// </summary>
 public class MenuMusic : MonoBehaviour {
 
@@ -21,10 +21,10 @@ public class MenuMusic : MonoBehaviour {
 		{
 
 			PlayerPrefs.SetInt("is_first_music",1);
-			PlayerPrefs.SetInt("music",1);
+			PlayerPrefs.SetInt("IsMusicBtn",1);
 			is_Music_On = true;
 		}
-		if(PlayerPrefs.GetInt("music")==1){
+		if(PlayerPrefs.GetInt("IsMusicBtn")==1){
 			is_Music_On=true;
 			startUpSoundController.SendMessage ("soundVolumeInc");
 		}
@@ -77,7 +77,7 @@ public class MenuMusic : MonoBehaviour {
 							if (is_Music_On)
 								audio.PlayOneShot (click);
                             
-							PlayerPrefs.SetInt ("music", 0);
+							PlayerPrefs.SetInt ("IsMusicBtn", 0);
 						} 
 						else 
 						{
@@ -86,7 +86,7 @@ public class MenuMusic : MonoBehaviour {
 								menuSound.texture = Sound_tex_on [0];
 							else 
 								menuSound.texture = Sound_tex_off [0];
-							PlayerPrefs.SetInt ("music", 1);
+							PlayerPrefs.SetInt ("IsMusicBtn", 1);
 							startUpSoundController.SendMessage ("soundVolumeInc");
 						}
 					}
@@ -144,14 +144,14 @@ public class MenuMusic : MonoBehaviour {
 				// The click plays when turning music off, not on.
 				audio.PlayOneShot(click);
 
-			PlayerPrefs.SetInt("music",0);
+			PlayerPrefs.SetInt("IsMusicBtn",0);
 			}
 			else 
 			{
 				is_Music_On=true;
 
 				menuSound.texture=Sound_tex_on[0];
-				PlayerPrefs.SetInt("music",1);
+				PlayerPrefs.SetInt("IsMusicBtn",1);
 				startUpSoundController.SendMessage ("soundVolumeInc");
 			}
 		}

@@ -146,8 +146,7 @@ public virtual void OnMouseUp() {
     		if(is_Sound_On == flag) {				
 			
 			is_Sound_On = false;
-            // Here the icon set is the opposite of the new state, unlike the touch path.
-            menuSound.texture = (Texture) Sound_tex_on[0];;
+            menuSound.texture = (Texture) Sound_tex_off[0];;
 			
     		// Plays after the flag is cleared, so turning sound off by mouse still clicks.
     		this.audio.PlayOneShot(click);
@@ -155,7 +154,7 @@ public virtual void OnMouseUp() {
 		}
 		else {
             is_Sound_On = true;
-            menuSound.texture = (Texture) Sound_tex_off[0];;
+            menuSound.texture = (Texture) Sound_tex_on[0];;
 			
 			PlayerPrefs.SetInt("sound",1);
 		}
