@@ -124,11 +124,12 @@ namespace UnityEngine
 		static void Triggers()
 		{
 			List<BoxCollider> all = new List<BoxCollider>(Colliders());
+			List<BoxCollider> bodies = all.FindAll(c => c.gameObject.GetComponent<Rigidbody>() != null);
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			foreach (BoxCollider trigger in all)
 				if (trigger.isTrigger)
-					foreach (BoxCollider body in all)
-						if (body != trigger && body.gameObject.GetComponent<Rigidbody>() != null && Overlap(trigger, body))
+					foreach (BoxCollider body in bodies)
+						if (body != trigger && Overlap(trigger, body))
 						{
 							now.Add((trigger, body));
 							if (!touching.Contains((trigger, body))) Send(trigger.gameObject, "OnTriggerEnter", body);

@@ -57,30 +57,36 @@ public abstract class GameTest
 		Do("click 620 160", "frames 1", Play);
 	}
 
-	protected static float Distance(GameObject to)
+	protected static float Distance(Vector3 a, Vector3 b)
 	{
-		Vector3 d = to.transform.position - Horse.position;
-		return (float)Math.Sqrt(d.x * d.x + d.z * d.z);
+		return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.z - b.z) * (a.z - b.z));
 	}
 
-	/// <summary>Rides on until the horse is that far from the hurdle.</summary>
-	protected static void RideTo(GameObject hurdle, float distance)
+	/// <summary>Rides on until the horse would reach the target's box in that many seconds.</summary>
+	protected static void RideTo(GameObject target, float seconds)
 	{
-		for (int i = 0; i < 5000 && Distance(hurdle) > distance; i++) Host.RunFrames(1);
+		for (int i = 0; i < 5000; i++)
+		{
+			Vector3 before = Horse.position;
+			Host.RunFrames(1);
+			float speed = Distance(before, Horse.position) / 0.02f;
+			if (speed == 0 || Distance(target.transform.position, Horse.position) <= 1.5f + speed * seconds) return;
+		}
 	}
 
-	/// <summary>Holds the jump button from that distance before the hurdle until the horse lands.</summary>
-	protected static void JumpAt(GameObject hurdle, float distance)
+	/// <summary>Holds the jump button from that many seconds before the hurdle until the horse lands:
+	/// 0.6 clears it, 0.41 touches the rail on the way up.</summary>
+	protected static void JumpAt(GameObject hurdle, float seconds)
 	{
-		RideTo(hurdle, distance);
+		RideTo(hurdle, seconds);
 		Do(Jump, "frames 70", "release");
 	}
 
 	/// <summary>Clears every hurdle of the level and rides into the finish.</summary>
 	protected void CleanFinish(int level)
 	{
-		for (int j = 1; j <= Scenes.HurdleCounts[level - 1]; j++) JumpAt(Find("Level" + level + "Hurdle" + j), 10);
-		RideTo(Find("Level" + level + "CompleteTrigger"), 5);
+		for (int j = 1; j <= Scenes.HurdleCounts[level - 1]; j++) JumpAt(Find("Level" + level + "Hurdle" + j), 0.6f);
+		RideTo(Find("Level" + level + "CompleteTrigger"), 0.5f);
 		Do("frames 2");
 	}
 }
