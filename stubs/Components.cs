@@ -49,7 +49,6 @@ namespace UnityEngine
 		void Say(string what, AudioClip c) { Console.WriteLine("audio: " + what + " " + (c == null ? "none" : c.name) + " (volume " + volume + ")"); }
 		public void Play() { isPlaying = true; Say("play", clip); }
 		public void Pause() { isPlaying = false; Say("pause", clip); }
-		public void Stop() { isPlaying = false; Say("stop", clip); }
 		public void PlayOneShot(AudioClip c) { Say("oneshot", c); }
 	}
 

@@ -82,10 +82,11 @@ public abstract class GameTest
 		Do(Jump, "frames 70", "release");
 	}
 
-	/// <summary>Clears every hurdle of the level and rides into the finish.</summary>
-	protected void CleanFinish(int level)
+	/// <summary>Jumps every hurdle of the level, the first from that many seconds before it and the
+	/// others cleanly, and rides into the finish.</summary>
+	protected void Finish(int level, float firstJump = 0.6f)
 	{
-		for (int j = 1; j <= Scenes.HurdleCounts[level - 1]; j++) JumpAt(Find("Level" + level + "Hurdle" + j), 0.6f);
+		for (int j = 1; j <= Scenes.HurdleCounts[level - 1]; j++) JumpAt(Find("Level" + level + "Hurdle" + j), j == 1 ? firstJump : 0.6f);
 		RideTo(Find("Level" + level + "CompleteTrigger"), 0.5f);
 		Do("frames 2");
 	}

@@ -163,7 +163,7 @@ public class RaceTests : GameTest
 	{
 		PlayerPrefs.SetInt("totleCash", 300);
 		Race(1);
-		CleanFinish(1);
+		Finish(1);
 		Assert.True(Horse_Run.IsCongrulations);
 		Assert.Equal(5, Horse_Run.minutes);
 		Assert.Equal(700, Horse_Run.currentCash);
@@ -176,10 +176,7 @@ public class RaceTests : GameTest
 	public void AFinishWithAFaultPaysButEndsInGameOverAndUnlocksNothing()
 	{
 		Race(1);
-		JumpAt(Find("Level1Hurdle1"), 0.41f);
-		for (int j = 2; j <= 15; j++) JumpAt(Find("Level1Hurdle" + j), 0.6f);
-		RideTo(Find("Level1CompleteTrigger"), 0.5f);
-		Do("frames 2");
+		Finish(1, 0.41f);
 		Assert.True(Horse_Run.IsGameOver);
 		Assert.Equal(1, Horse_Run.isFalutValue);
 		Assert.Equal(500, PlayerPrefs.GetInt("totleCash"));

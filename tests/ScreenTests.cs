@@ -96,7 +96,7 @@ public class ScreenTests : GameTest
 	public void CongratulationsReplaysGoesToTheNextLevelOrHome()
 	{
 		Race(1);
-		CleanFinish(1);
+		Finish(1);
 		Assert.Contains("label \"" + Horse_Run.currentCash + "\"", Screen());
 		Printed();
 		Do("click 315 173");
@@ -104,12 +104,12 @@ public class ScreenTests : GameTest
 		LoadsTheRaceOfLevel(1);
 
 		Do(Play);
-		CleanFinish(1);
+		Finish(1);
 		Do("click 645 173");
 		LoadsTheRaceOfLevel(2);
 
 		Do(Play);
-		CleanFinish(2);
+		Finish(2);
 		Assert.True(Horse_Run.IsCongrulations);
 		Printed();
 		Do("click 480 173");
@@ -117,7 +117,7 @@ public class ScreenTests : GameTest
 
 		Do("frames 1");
 		Race(4);
-		CleanFinish(4);
+		Finish(4);
 		Do("click 645 173");
 		LoadsTheRaceOfLevel(4);
 	}
