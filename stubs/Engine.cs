@@ -169,7 +169,9 @@ namespace UnityEngine
 			return new Rect(x, Screen.height - Math.Max(a.y, b.y), Math.Abs(b.x - a.x), Math.Max(a.y, b.y) - top);
 		}
 
-		static string Where(Rect r) { r = OnScreen(r); return string.Format("x {0:0}..{1:0} y {2:0}..{3:0}", r.x, r.x + r.width, r.y, r.y + r.height); }
+		internal static string Span(Rect r) { return string.Format("x {0:0}..{1:0} y {2:0}..{3:0}", r.x, r.x + r.width, r.y, r.y + r.height); }
+
+		static string Where(Rect r) { return Span(OnScreen(r)); }
 
 		static string Quoted(string text) { return text == "" ? "" : " \"" + text + "\""; }
 

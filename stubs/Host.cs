@@ -101,7 +101,8 @@ namespace UnityEngine
 					}
 		}
 
-		static void AwakeAndStart()
+		/// <summary>Wakes the scripts of active objects that are not awake yet; returns all of them.</summary>
+		static List<MonoBehaviour> AwakeAll()
 		{
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 			foreach (GameObject go in Objects())
@@ -110,8 +111,7 @@ namespace UnityEngine
 						if (c is MonoBehaviour mb) scripts.Add(mb);
 			foreach (MonoBehaviour mb in scripts)
 				if (!mb.awoken) Awake(mb);
-			foreach (MonoBehaviour mb in scripts)
-				if (!mb.started && mb.enabled) { mb.started = true; Invoke(mb, "Start", null); }
+			return scripts;
 		}
 
 		static bool Overlap(BoxCollider a, BoxCollider b)
@@ -165,7 +165,8 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
-			AwakeAndStart();
+			foreach (MonoBehaviour mb in AwakeAll())
+				if (!mb.started && mb.enabled) { mb.started = true; Invoke(mb, "Start", null); }
 			if (Time.timeScale > 0)
 			{
 				Call("FixedUpdate");
@@ -206,10 +207,7 @@ namespace UnityEngine
 			levels[name]();
 			building = false;
 			Console.WriteLine("level: " + name);
-			foreach (GameObject go in Objects())
-				if (go.activeInHierarchy)
-					foreach (Component c in new List<Component>(go.components))
-						if (c is MonoBehaviour mb && !mb.awoken) Awake(mb);
+			AwakeAll();
 		}
 
 		// ---- host calls: for the start and the tests only ----
@@ -271,10 +269,7 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 				{
 					if (c is GUITexture t)
-					{
-						Rect r = t.GetScreenRect();
-						line.Append(" | texture " + (t.texture == null ? "none" : t.texture.name) + (t.enabled ? "" : " (hidden)") + string.Format(" x {0:0}..{1:0} y {2:0}..{3:0}", r.x, r.x + r.width, r.y, r.y + r.height));
-					}
+						line.Append(" | texture " + (t.texture == null ? "none" : t.texture.name) + (t.enabled ? "" : " (hidden)") + " " + GUI.Span(t.GetScreenRect()));
 					else if (c is GUIText g) line.Append(" | text \"" + g.text + "\"");
 					else if (c is AudioSource a) line.Append(" | audio " + (a.clip == null ? "none" : a.clip.name) + (a.isPlaying ? " playing" : "") + " volume " + a.volume);
 					else if (c is Animation an)
