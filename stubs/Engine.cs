@@ -112,8 +112,9 @@ namespace UnityEngine
 			{
 				if (box.isTrigger || box.gameObject.layer == 2) continue;
 				float near = 0, far = distance;
-				if (!Slab(origin.x, d.x, box.min.x, box.max.x, ref near, ref far) || !Slab(origin.y, d.y, box.min.y, box.max.y, ref near, ref far)
-					|| !Slab(origin.z, d.z, box.min.z, box.max.z, ref near, ref far) || near >= hitInfo.distance) continue;
+				Vector3 min = box.min, max = box.max;
+				if (!Slab(origin.x, d.x, min.x, max.x, ref near, ref far) || !Slab(origin.y, d.y, min.y, max.y, ref near, ref far)
+					|| !Slab(origin.z, d.z, min.z, max.z, ref near, ref far) || near >= hitInfo.distance) continue;
 				hitInfo = new RaycastHit { point = origin + d * near, distance = near, collider = box };
 			}
 			return hitInfo.collider != null;

@@ -37,7 +37,10 @@ namespace UnityEngine
 		internal static IEnumerable<BoxCollider> Colliders()
 		{
 			foreach (GameObject go in Objects())
-				if (go.activeInHierarchy && go.GetComponent<BoxCollider>() != null) yield return go.GetComponent<BoxCollider>();
+			{
+				BoxCollider box = go.GetComponent<BoxCollider>();
+				if (box != null && go.activeInHierarchy) yield return box;
+			}
 		}
 
 		internal static void Added(Component c)
