@@ -107,7 +107,7 @@ public class GallaryCar : MonoBehaviour
 					lock_texture.active = false;
 					car_coins.active = false;
 				} else {
-					is_car_unlock = true;
+					is_car_unlock = false;
 					lock_texture.active = true;
 					car_coins.active = true;
 					next_texture.active = false;

@@ -259,10 +259,8 @@ public class Horse_Run : MonoBehaviour {
 		{
 			if (!PauseController_Script.paused && !IsGameOver && !IsCongrulations)     
 			{
-				// Adds 0.1 per fixed step rather than real time, so the clock speed depends on the
-				// fixed timestep; with the default 0.02 s step it runs five times faster than real
-				// seconds.
-				timer+=0.1f;
+				// In FixedUpdate deltaTime is the fixed step, so the clock runs in game seconds.
+				timer+=Time.deltaTime;
 			}
 		}
 	}
@@ -644,31 +642,31 @@ public class Horse_Run : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Pays by fault count and displayed time; each band tests minutes and seconds separately, not
-	/// total time.
+	/// Pays by fault count and displayed time; each band tests the total time, so a faster finish
+	/// never pays less.
 	/// </summary>
 	public virtual void GetCash()
 	{
 		if (IsLevelCompleteTrigger.isLevelCompleteCollide)  //Get Rewards When Level Is Completed
 		{
 			int minCount = isFalutValue;
+			int totalSeconds = minutes * 60 + seconds;
 			switch (minCount)
 			{
 
 			case 0:
-				// Example: 4:25 fails seconds<=20 and lands in the 950 band; 3:45 also gets 900
-				// since seconds alone decide under 4 minutes.
-				if (minutes<=4 && seconds <=20)
+				// Example: 4:25 is past 4:20 and lands in the 950 band; 1:45 gets 1000.
+				if (totalSeconds <= 4*60+20)
 					currentCash = 1000;
-				else if (minutes<=4 && seconds <=30)
+				else if (totalSeconds <= 4*60+30)
 					currentCash = 950;
-				else if (minutes<=4 && seconds <=50)
+				else if (totalSeconds <= 4*60+50)
 					currentCash = 900;
-				else if (minutes<=4 && seconds <=60)
+				else if (totalSeconds < 5*60)
 					currentCash = 850;
-				else if (minutes<=5 && seconds <=30)
+				else if (totalSeconds <= 5*60+30)
 					currentCash = 800;
-				else if (minutes<=5 && seconds <=60)
+				else if (totalSeconds < 6*60)
 					currentCash = 700;
 				else 
 					currentCash = 500;
@@ -677,17 +675,17 @@ public class Horse_Run : MonoBehaviour {
 				
 			case 1:
 				print ("case 1 minutes : secondes --" + minutes + ":" + seconds);
-				if (minutes<=4 && seconds <=20)
+				if (totalSeconds <= 4*60+20)
 					currentCash = 800;
-				else if (minutes<=4 && seconds <=30)
+				else if (totalSeconds <= 4*60+30)
 					currentCash = 750;
-				else if (minutes<=4 && seconds <=50)
+				else if (totalSeconds <= 4*60+50)
 					currentCash = 700;
-				else if (minutes<=4 && seconds <=60)
+				else if (totalSeconds < 5*60)
 					currentCash = 650;
-				else if (minutes<=5 && seconds <=30)
+				else if (totalSeconds <= 5*60+30)
 					currentCash = 600;
-				else if (minutes<=5 && seconds <=60)
+				else if (totalSeconds < 6*60)
 					currentCash = 500;
 				else 
 					currentCash = 400;
@@ -697,17 +695,17 @@ public class Horse_Run : MonoBehaviour {
 				
 			case 2:
 				print ("case 2 minutes : secondes --" + minutes + ":" + seconds);
-				if (minutes<=4 && seconds <=20)
+				if (totalSeconds <= 4*60+20)
 					currentCash = 700;
-				else if (minutes<=4 && seconds <=30)
+				else if (totalSeconds <= 4*60+30)
 					currentCash = 650;
-				else if (minutes<=4 && seconds <=40)
+				else if (totalSeconds <= 4*60+40)
 					currentCash = 600;
-				else if (minutes<=4 && seconds <=60)
+				else if (totalSeconds < 5*60)
 					currentCash = 550;
-				else if (minutes<=5 && seconds <=30)
+				else if (totalSeconds <= 5*60+30)
 					currentCash = 500;
-				else if (minutes<=5 && seconds <=60)
+				else if (totalSeconds < 6*60)
 					currentCash = 400;
 				else 
 					currentCash = 300;
@@ -717,19 +715,18 @@ public class Horse_Run : MonoBehaviour {
 				
 			case 3:
 				print ("case 3 minutes : secondes --" + minutes + ":" + seconds);
-				// With three faults the first band needs at most 3 minutes, not 4 as in the other
-				// cases.
-				if (minutes<=3 && seconds <=20)
+				// With three faults the first band ends at 3:20, not 4:20 as in the other cases.
+				if (totalSeconds <= 3*60+20)
 					currentCash = 600;
-				else if (minutes<=4 && seconds <=30)
+				else if (totalSeconds <= 4*60+30)
 					currentCash = 550;
-				else if (minutes<=4 && seconds <=40)
+				else if (totalSeconds <= 4*60+40)
 					currentCash = 500;
-				else if (minutes<=4 && seconds <=60)
+				else if (totalSeconds < 5*60)
 					currentCash = 450;
-				else if (minutes<=5 && seconds <=30)
+				else if (totalSeconds <= 5*60+30)
 					currentCash = 400;
-				else if (minutes<=5 && seconds <=60)
+				else if (totalSeconds < 6*60)
 					currentCash = 300;
 				else 
 					currentCash = 200;
@@ -738,17 +735,17 @@ public class Horse_Run : MonoBehaviour {
 				
 			default:
 				print ("case default isFalutValue" + isFalutValue );
-				if (minutes<=4 && seconds <=20)
+				if (totalSeconds <= 4*60+20)
 					currentCash = 500;
-				else if (minutes<=4 && seconds <=40)
+				else if (totalSeconds <= 4*60+40)
 					currentCash = 450;
-				else if (minutes<=4 && seconds <=50)
+				else if (totalSeconds <= 4*60+50)
 					currentCash = 400;
-				else if (minutes<=4 && seconds <=60)
+				else if (totalSeconds < 5*60)
 					currentCash = 350;
-				else if (minutes<=5 && seconds <=30)
+				else if (totalSeconds <= 5*60+30)
 					currentCash = 300;
-				else if (minutes<=5 && seconds <=60)
+				else if (totalSeconds < 6*60)
 					currentCash = 200;
 				else 
 					currentCash = 100;

@@ -57,8 +57,8 @@ public class RaceTests : GameTest
 		Assert.Contains("label \"Faults:    0\"", Screen());
 		Assert.Contains("clip horseRun", Clips("Horse"));
 		Assert.True(Find("StartUpSoundController").GetComponent<StartUpSoundController_Script>().runningSource.isPlaying);
-		Do("frames 100");
-		Assert.Contains("label \"Time:      0:10\"", Screen());
+		Do("frames 125");
+		Assert.Contains("label \"Time:      0:02\"", Screen());
 	}
 
 	[Fact]
@@ -165,11 +165,11 @@ public class RaceTests : GameTest
 		Race(1);
 		Finish(1);
 		Assert.True(Horse_Run.IsCongrulations);
-		Assert.Equal(5, Horse_Run.minutes);
-		Assert.Equal(700, Horse_Run.currentCash);
-		Assert.Equal(1000, PlayerPrefs.GetInt("totleCash"));
+		Assert.Equal(1, Horse_Run.minutes);
+		Assert.Equal(1000, Horse_Run.currentCash);
+		Assert.Equal(1300, PlayerPrefs.GetInt("totleCash"));
 		Assert.Equal(1, PlayerPrefs.GetInt("car_1"));
-		Assert.Contains("label \"700\"", Screen());
+		Assert.Contains("label \"1000\"", Screen());
 	}
 
 	[Fact]
@@ -179,7 +179,7 @@ public class RaceTests : GameTest
 		Finish(1, 0.41f);
 		Assert.True(Horse_Run.IsGameOver);
 		Assert.Equal(1, Horse_Run.isFalutValue);
-		Assert.Equal(500, PlayerPrefs.GetInt("totleCash"));
+		Assert.Equal(800, PlayerPrefs.GetInt("totleCash"));
 		Assert.Equal(0, PlayerPrefs.GetInt("car_1"));
 		Assert.Contains("box GO_Instruction", Screen());
 	}
@@ -192,7 +192,7 @@ public class RaceTests : GameTest
 		int[][] cases =
 		{
 			new[] { 0, 4, 20, 1000 }, new[] { 0, 4, 30, 950 }, new[] { 0, 4, 50, 900 }, new[] { 0, 4, 51, 850 },
-			new[] { 0, 5, 30, 800 }, new[] { 0, 5, 31, 700 }, new[] { 0, 6, 0, 500 }, new[] { 0, 0, 59, 850 },
+			new[] { 0, 5, 30, 800 }, new[] { 0, 5, 31, 700 }, new[] { 0, 6, 0, 500 }, new[] { 0, 1, 45, 1000 },
 			new[] { 1, 4, 20, 800 }, new[] { 1, 6, 0, 400 }, new[] { 2, 4, 40, 600 }, new[] { 2, 6, 0, 300 },
 			new[] { 3, 3, 20, 600 }, new[] { 3, 4, 20, 550 }, new[] { 3, 6, 0, 200 },
 			new[] { 4, 4, 40, 450 }, new[] { 7, 4, 50, 400 }, new[] { 9, 6, 0, 100 },
