@@ -132,11 +132,10 @@ public class MenuMusic : MonoBehaviour {
 	/// </summary>
 	public virtual void OnMouseUp () 
 	{
-		bool flag=true;
 		if(!IsMobile())
 		{
 
-			if(is_Music_On==flag)
+			if(is_Music_On)
 			{
 				is_Music_On=false;
 				startUpSoundController.SendMessage ("soundVolumeDec");

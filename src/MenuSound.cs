@@ -33,13 +33,13 @@ public class MenuSound : MonoBehaviour {
         if (is_Sound_On)
         {
             Debug.Log("sound on");
-            menuSound.texture = (Texture) Sound_tex_on[0];;
+            menuSound.texture = Sound_tex_on[0];
 
         }
         else
         {
             Debug.Log("sound on");
-            menuSound.texture = (Texture) Sound_tex_off[0];;
+            menuSound.texture = Sound_tex_off[0];
 
         }
 
@@ -64,13 +64,13 @@ public class MenuSound : MonoBehaviour {
 						    if (is_Sound_On)
                             {
                                 Debug.Log("sound on selector");
-                                menuSound.texture = (Texture) Sound_tex_on[0];;
+                                menuSound.texture = Sound_tex_on[0];
 							
 						    }
 						    else  
                             {
                                 Debug.Log("sound off selector");
-                                menuSound.texture = (Texture) Sound_tex_off[0];;
+                                menuSound.texture = Sound_tex_off[0];
 							
 						    }
                             // The flag was just cleared, so no click plays when switching off by
@@ -83,12 +83,12 @@ public class MenuSound : MonoBehaviour {
                             is_Sound_On = true;
 						    if (is_Sound_On)
                             {
-                                menuSound.texture = (Texture) Sound_tex_on[0];;
+                                menuSound.texture = Sound_tex_on[0];
 							 
 						    }
 						    else
                             {
-                                menuSound.texture = (Texture) Sound_tex_off[0];;
+                                menuSound.texture = Sound_tex_off[0];
 							
 						    }
                             PlayerPrefs.SetInt("sound",1);
@@ -107,13 +107,13 @@ public class MenuSound : MonoBehaviour {
 		if (is_Sound_On)
         {
             Debug.Log("sound on selector");
-            menuSound.texture = (Texture) Sound_tex_on[0];;
+            menuSound.texture = Sound_tex_on[0];
 			
 		}
 		else  
         {
             Debug.Log("sound off selector");
-            menuSound.texture = (Texture) Sound_tex_off[0];;
+            menuSound.texture = Sound_tex_off[0];
 			
 		}
         // Hovering only refreshes the icon and plays the click while sound is on; it does not
@@ -125,28 +125,26 @@ public virtual void OnMouseExit() {
 		if (is_Sound_On)
         {
             Debug.Log("sound on selector");
-            menuSound.texture = (Texture) Sound_tex_on[0];;
+            menuSound.texture = Sound_tex_on[0];
 			
 		}
 		else  
         {
             Debug.Log("sound off selector");
-            menuSound.texture = (Texture) Sound_tex_off[0];;
+            menuSound.texture = Sound_tex_off[0];
 			
 		}		
 	}
 	
 public virtual void OnMouseUp() {
 		
-        bool flag = true;
-
-        // This condition guards only the sound-on branch; the else branch runs on mobile too, so a
-        // mouse-up there can still turn sound on.
+        // The else belongs to the inner if, so on mobile a mouse-up does nothing and the touch path
+        // in Update toggles instead.
         if(!IsMobile())
-    		if(is_Sound_On == flag) {				
+    		if(is_Sound_On) {				
 			
 			is_Sound_On = false;
-            menuSound.texture = (Texture) Sound_tex_off[0];;
+            menuSound.texture = Sound_tex_off[0];
 			
     		// Plays after the flag is cleared, so turning sound off by mouse still clicks.
     		this.audio.PlayOneShot(click);
@@ -154,7 +152,7 @@ public virtual void OnMouseUp() {
 		}
 		else {
             is_Sound_On = true;
-            menuSound.texture = (Texture) Sound_tex_on[0];;
+            menuSound.texture = Sound_tex_on[0];
 			
 			PlayerPrefs.SetInt("sound",1);
 		}
@@ -166,10 +164,10 @@ public virtual void OnMouseUp() {
 /// </summary>
 public virtual bool IsMobile() {
 		
-		bool tes = Application.platform == RuntimePlatform.IPhonePlayer;
-		if(!tes)
-			tes = Application.platform == RuntimePlatform.Android;
-		return tes;
+		bool isMobile = Application.platform == RuntimePlatform.IPhonePlayer;
+		if(!isMobile)
+			isMobile = Application.platform == RuntimePlatform.Android;
+		return isMobile;
 		
 	}
 }
