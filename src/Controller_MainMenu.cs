@@ -146,7 +146,7 @@ public class Controller_MainMenu : MonoBehaviour {
 					speed += 0.0015f;
 					isPush = true;
 					
-					print ("speed"+""+speed);
+					print ("speed"+speed);
 				}
 			}else{
 				PushTexture.enabled = true;
@@ -161,7 +161,7 @@ public class Controller_MainMenu : MonoBehaviour {
 					speed -=0.0015f;
 					isEasy = true;
 					
-					print ("speed"+""+speed);
+					print ("speed"+speed);
 				}
 			}else{
 				EasyTexture.enabled = true;
@@ -194,7 +194,7 @@ public class Controller_MainMenu : MonoBehaviour {
 	progressBarControll();
 	}
     public void DetectKeys(){
-		print ("speed"+""+speed);
+		print ("speed"+speed);
         characterDirection = "forward";
         // A full lap is 1.0, so at a speed of 0.02 one lap takes 50 seconds.
         pathPosition += Time.deltaTime * speed;  //we get the amount of movement on the path through this variable
@@ -238,8 +238,8 @@ public class Controller_MainMenu : MonoBehaviour {
 		
         // Only the yaw is kept after LookAt, so the horse never tilts on slopes.
         character.LookAt(lookTarget); // this line and the next line are responsible for orientation of the gameObject on the path.(rotation)
-		float zRotation = character.eulerAngles.y;
-		character.eulerAngles = new Vector3(0,zRotation,0);
+		float yRotation = character.eulerAngles.y;
+		character.eulerAngles = new Vector3(0,yRotation,0);
 		
 					
         // This casts up to 5 units down from the path point. On a miss, floorPosition keeps its

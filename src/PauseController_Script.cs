@@ -49,7 +49,7 @@ public class PauseController_Script : MonoBehaviour {
         scale.y = Screen.height / originalHeight;
         scale.z = 1;
         // The previous matrix is restored at the end so other OnGUI code is not scaled twice.
-        Matrix4x4 x = GUI.matrix;
+        Matrix4x4 svMat = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 
         GUI.skin.button.fontSize = 30;
@@ -168,7 +168,7 @@ public class PauseController_Script : MonoBehaviour {
             if(Horse_Run.GameOverGUI == false)
                 Horse_Run.GameOverGUI = true;
         }
-         GUI.matrix = x;
+         GUI.matrix = svMat;
 
     }
 }
