@@ -61,7 +61,7 @@ public class Congrulation_Script : MonoBehaviour {
 			string timeStr =string.Format("{0:0}:{1:00}", Horse_Run.minutes, Horse_Run.seconds);
 		
 			GUI.Label (new Rect(scale.x+570, scale.y+285, 500, 90), ""+timeStr);
-			GUI.Label (new Rect(scale.x+570, scale.y+360, 500, 90), ""+Horse_Run.isFalutValue);
+			GUI.Label (new Rect(scale.x+570, scale.y+360, 500, 90), ""+Horse_Run.isFaultValue);
 			GUI.Label (new Rect(scale.x+570, scale.y+430, 500, 90), ""+Horse_Run.currentCash);
 			
 			

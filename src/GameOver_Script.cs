@@ -60,7 +60,7 @@ public class GameOver_Script : MonoBehaviour
 			string timeString = string.Format ("{0:0}:{1:00}", Horse_Run .minutes , Horse_Run .seconds);
 			
 			GUI.Label (new Rect (scale.x + 570, scale.y + 285, 500, 90), "" + timeString);
-			GUI.Label (new Rect (scale.x + 570, scale.y + 360, 500, 90), "" + Horse_Run.isFalutValue);
+			GUI.Label (new Rect (scale.x + 570, scale.y + 360, 500, 90), "" + Horse_Run.isFaultValue);
 			
 			
 			GUI.Label (new Rect (scale.x + 570, scale.y + 430, 500, 90), "" + Horse_Run.currentCash);

@@ -18,7 +18,7 @@ public class Horse_Run : MonoBehaviour {
 
 	public Transform archer;
 	public string[] archerAnimations;
-	private int curentAnimationID;
+	private int currentAnimationID;
 	private string currentAnimationName;
 	private string previousAnimationName;
 
@@ -61,7 +61,7 @@ public class Horse_Run : MonoBehaviour {
 	/// <summary>
 	/// Static so other scripts can read the fault count; Awake zeroes it on every load.
 	/// </summary>
-	public static int isFalutValue;
+	public static int isFaultValue;
 
 	public bool isHudelPassCheck;
 	public int isHurdelPassValue;
@@ -128,7 +128,7 @@ public class Horse_Run : MonoBehaviour {
 		isHudelPassCheck = false;
 		isCashCalling = false;
 		isLevelDone = false;
-		isFalutValue = 0;
+		isFaultValue = 0;
 		isHurdelPassValue = 0;
 		minutes = 0;
 		seconds = 0;
@@ -204,7 +204,7 @@ public class Horse_Run : MonoBehaviour {
 			
 		}
 		
-		curentAnimationID = 0;
+		currentAnimationID = 0;
 		// horseAnimations and archerAnimations must each hold at least one entry, or indexing [0]
 		// throws.
 		currentAnimationName = GetAnimationName (archerAnimations [0]);
@@ -227,8 +227,7 @@ public class Horse_Run : MonoBehaviour {
 		// clip; the bone path must match the horse rig.
 		archer.parent = horse.Find ("Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1");	  //Find the SPine of the horse to different Horse position
 		archer.transform.localPosition = new Vector3(-.4f, 1.45f, 0);
-		Vector3 euler = archer.transform.localRotation.eulerAngles;
-		euler = new Vector3(180, 90, 0);
+		Vector3 euler = new Vector3(180, 90, 0);
 		Quaternion rotation = archer.transform.localRotation;
 		rotation.eulerAngles = euler;
 		archer.transform.localRotation = rotation;
@@ -444,7 +443,7 @@ public class Horse_Run : MonoBehaviour {
 	                    // Cash is paid even when faults end the run as game over; only the unlock
 	                    // needs zero faults.
 	                    GetCash();                                       //Set Reward Cash According To Level
-					    if (isFalutValue <= 0)                           //Congratulation Without Faults
+					    if (isFaultValue <= 0)                           //Congratulation Without Faults
 					    {
 						    IsCongrulations = true;
 						    // Level 4 completion unlocks nothing.
@@ -478,8 +477,8 @@ public class Horse_Run : MonoBehaviour {
                     {
 						IsFaultTrigger.isFaultCollide = false;          //Avoid Repitive Collision
 						isFaultCheck = true;
-						isFalutValue++;                                //Increment In Faults Value
-						StartCoroutine(DOWaitAfterFault());            //To Avoid Increment of Two Times Fault at Same Position
+						isFaultValue++;                                //Increment In Faults Value
+						StartCoroutine(DoWaitAfterFault());            //To Avoid Increment of Two Times Fault at Same Position
 
 					}
                 }
@@ -490,7 +489,7 @@ public class Horse_Run : MonoBehaviour {
 						IsHurdelPassTrigger.isHurdelPassCollide= false; //Avoid Repetive Collision
 						isHudelPassCheck= true;
 						isHurdelPassValue++;                            //Increment In Hurdel Pass Value
-						StartCoroutine(DOWaitAfterHurdelPass());        //Confirm Hurdel Value To One Time During Collision
+						StartCoroutine(DoWaitAfterHurdelPass());        //Confirm Hurdel Value To One Time During Collision
 					}
                 }
 
@@ -540,7 +539,7 @@ public class Horse_Run : MonoBehaviour {
 				else
 					GUI.Label(new Rect(5,123,900,900),"Hurdels: "+isHurdelPassValue+"/15");  //Display Hurdels values
 
-				GUI.Label(new Rect(5,172,900,900),"Faults:    "+isFalutValue);                  //Display Faults
+				GUI.Label(new Rect(5,172,900,900),"Faults:    "+isFaultValue);                  //Display Faults
 			}
 		}
 
@@ -596,7 +595,7 @@ public class Horse_Run : MonoBehaviour {
 
 	}
 
-	public virtual IEnumerator DOWaitAfterFault () {
+	public virtual IEnumerator DoWaitAfterFault () {
 		
 		
 		
@@ -605,7 +604,7 @@ public class Horse_Run : MonoBehaviour {
 		
 	}
 
-	public virtual IEnumerator DOWaitAfterHurdelPass () {
+	public virtual IEnumerator DoWaitAfterHurdelPass () {
 		
 		
 		
@@ -649,9 +648,8 @@ public class Horse_Run : MonoBehaviour {
 	{
 		if (IsLevelCompleteTrigger.isLevelCompleteCollide)  //Get Rewards When Level Is Completed
 		{
-			int minCount = isFalutValue;
 			int totalSeconds = minutes * 60 + seconds;
-			switch (minCount)
+			switch (isFaultValue)
 			{
 
 			case 0:
@@ -734,7 +732,7 @@ public class Horse_Run : MonoBehaviour {
 				break;
 				
 			default:
-				print ("case default isFalutValue" + isFalutValue );
+				print ("case default isFaultValue" + isFaultValue );
 				if (totalSeconds <= 4*60+20)
 					currentCash = 500;
 				else if (totalSeconds <= 4*60+40)

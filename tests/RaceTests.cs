@@ -178,7 +178,7 @@ public class RaceTests : GameTest
 		Race(1);
 		Finish(1, 0.41f);
 		Assert.True(Horse_Run.IsGameOver);
-		Assert.Equal(1, Horse_Run.isFalutValue);
+		Assert.Equal(1, Horse_Run.isFaultValue);
 		Assert.Equal(800, PlayerPrefs.GetInt("totleCash"));
 		Assert.Equal(0, PlayerPrefs.GetInt("car_1"));
 		Assert.Contains("box GO_Instruction", Screen());
@@ -200,7 +200,7 @@ public class RaceTests : GameTest
 		IsLevelCompleteTrigger.isLevelCompleteCollide = true;
 		foreach (int[] c in cases)
 		{
-			Horse_Run.isFalutValue = c[0];
+			Horse_Run.isFaultValue = c[0];
 			Horse_Run.minutes = c[1];
 			Horse_Run.seconds = c[2];
 			run.GetCash();
